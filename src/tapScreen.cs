@@ -1,5 +1,4 @@
 using UnityEngine;
-using AdmobUnity;
 [ExecuteInEditMode]
 public class tapScreen : MonoBehaviour {
 	
