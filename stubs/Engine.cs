@@ -45,7 +45,7 @@ namespace UnityEngine {
 			pending = -1;
 			objects.Clear();
 			Application.loadedLevel = index;
-			Print("level " + index + " loaded");
+			Print("scene " + index + " loaded");
 			scenes[index]();
 		}
 

@@ -4,12 +4,15 @@ using UnityEngine;
 using Xunit;
 
 public class MazeTests {
+	static HashSet<(int, int)> Walls() {
+		return Engine.objects.Where(g => g.name == "Wall(Clone)").Select(g => ((int)g.transform.position.x, (int)g.transform.position.z)).ToHashSet();
+	}
+
 	// Main menu -> Easy -> level 1: the maze read back from the wall objects in the scene.
 	[Fact]
 	public void Level1BuildsASolidBorderedMazeWhoseOpenCellsAllReachTheEntrance() {
-		Play.Run("game", "frames 2\nclick 300 150\nframes 1\nclick 250 200\nframes 2");
-		HashSet<(int, int)> walls = Engine.objects.Where(g => g.name == "Wall(Clone)")
-			.Select(g => ((int)g.transform.position.x, (int)g.transform.position.z)).ToHashSet();
+		Play.Run("game", "", Play.Start(1));
+		HashSet<(int, int)> walls = Walls();
 		Assert.Equal(10, walls.Max(w => w.Item1));
 		Assert.Equal(10, walls.Max(w => w.Item2));
 		for (int i = 0; i < 11; i++)
@@ -24,5 +27,21 @@ public class MazeTests {
 					queue.Enqueue(n);
 		}
 		Assert.Equal(11 * 11 - walls.Count, reached.Count);
+		Assert.True(Play.Find("Ball").GetComponent<accel>().enabled);
+		Assert.False(Play.Find("Ball").GetComponent<butt>().enabled);
+	}
+
+	[Fact]
+	public void HardLevel56Is31By13WithPlatformsFromTheSizeAndTheSavedSteering() {
+		Play.Run("game", "level=56 control=butt", Play.Start(56));
+		HashSet<(int, int)> walls = Walls();
+		Assert.Equal((30, 12), (walls.Max(w => w.Item1), walls.Max(w => w.Item2)));
+		Assert.Equal(new Vector3(29, 0, 13), Play.Find("Finish").transform.position);
+		Assert.Equal(new Vector3(30.5f, -0.5f, 12.5f), Play.Find("PlatformFinish").transform.position);
+		Assert.Equal(new Vector3(15, -0.5f, 6), Play.Find("PlatformHead1").transform.position);
+		Assert.Equal(new Vector3(3.1f, 1, 1.3f), Play.Find("PlatformHead2").transform.localScale);
+		Assert.Equal(new Vector3(28, 0, 14), Play.Find("PlatformPart1").transform.position);
+		Assert.True(Play.Find("Ball").GetComponent<butt>().enabled);
+		Assert.False(Play.Find("Ball").GetComponent<accel>().enabled);
 	}
 }
