@@ -10,6 +10,8 @@ public static class Builds {
 	public static void Register(string build) {
 		Engine.scenes = new Dictionary<string, List<Action>> {
 			{ "game", new List<Action> { MainMenu, () => Maze(false), LevelComplete } },
+			{ "ads", new List<Action> { AdsMenu, AdsGame } },
+			{ "classic", new List<Action> { Title, () => Maze(true), Menu3D } },
 		}[build];
 	}
 
@@ -93,7 +95,7 @@ public static class Builds {
 		g.Map = map;
 		g.GameCam = cam;
 		g.ball1 = ball;
-		Add<InterstitialBanner>(Obj("Interstitial")).InterstitialID = "interstitial-unit-1";
+		Interstitial();
 	}
 
 	static void LevelComplete() {
@@ -104,5 +106,49 @@ public static class Builds {
 		t.c = 1;
 		t.d = 1;
 		t.FontForWidth1000 = 40;
+	}
+
+	static InterstitialBanner Interstitial() {
+		InterstitialBanner i = Add<InterstitialBanner>(Obj("Interstitial"));
+		i.InterstitialID = "interstitial-unit-1";
+		return i;
+	}
+
+	static void AdsMenu() {
+		Add<Menu>(Obj("Menu"));
+		Add<Banner>(Obj("Banner"));
+		Interstitial();
+	}
+
+	static void AdsGame() {
+		Add<Game>(Obj("Game"));
+		Interstitial();
+	}
+
+	// menu1 and auto_resolution draw their buttons before endlevel's full-screen one.
+	static void Title() {
+		GameObject camera = Obj("Camera");
+		Add<Camera>(camera);
+		Add<CameraMove>(camera).speed = 1;
+		Add<menu1>(Obj("menu1"));
+		Add<auto_resolution>(Obj("auto_resolution"));
+		Add<endlevel>(Obj("endlevel"));
+	}
+
+	// One menu button per handled flag, named after it, with a renderer and a box for the mouse.
+	static void Menu3D() {
+		Camera[] cameras = new Camera[7];
+		for (int i = 0; i < 7; i++)
+			cameras[i] = Add<Camera>(Obj("camera" + (i + 1), 0, 0, -10 * i));
+		Add<CameraSettings>(cameras[0].gameObject).camera = cameras[0];
+		foreach (string flag in new[] { "Play", "Settings", "Quit", "Language", "Quality", "Control", "Camera", "backMenu", "backSet", "lvl1", "lvl2", "lvl3", "lvl4" }) {
+			GameObject button = Obj(flag);
+			Add<Renderer>(button);
+			Add<Collider>(button);
+			menu m = Add<menu>(button);
+			typeof(menu).GetField(flag).SetValue(m, true);
+			for (int i = 0; i < 7; i++)
+				typeof(menu).GetField("camera" + (i + 1)).SetValue(m, cameras[i]);
+		}
 	}
 }

@@ -1,0 +1,83 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+// Jobs 12-16: the ads sample and the classic scenes.
+public class ClassicTests {
+	static bool On(string name) { return Play.Find(name).GetComponent<Camera>().enabled; }
+
+	[Fact]
+	public void AdsSampleEntersReloadsAndLeavesTheGameFlaggingInterstitials() {
+		string output = Play.Run("ads", "", "frames 2",
+			() => Assert.True(Play.Drawn("Main Menu") && Play.Drawn("Enter to Game")),
+			"click 100 100\nframes 3",
+			() => Assert.True(Application.loadedLevel == 1 && Play.Drawn("Game Mode") && !Game.ads2),
+			"click 100 500\nframes 3\nclick 100 100\nframes 1",
+			() => Assert.Equal(0, Application.loadedLevel));
+		Assert.Contains("Admob Banner_1 banner shown: SMART_BANNER HORIZONTAL BOTTOM 80", output);
+		string game = output.Substring(output.IndexOf("scene 1 loaded"));
+		Assert.Equal("| prepared created loaded shown loaded shown | prepared created loaded shown loaded shown | ",
+			string.Concat(Regex.Matches(game, @"Interstitial_1 (?:interstitial )?(\w+)|scene \d loaded").Select(m => m.Groups[1].Success ? m.Groups[1].Value + " " : "| ")));
+	}
+
+	[Fact]
+	public void TitleLoadsTheMenuOnATapOutsideItsOtherButtons() {
+		Play.Run("classic", "", "frames 1\nclick 100 50\nframes 1\nclick 600 150\nframes 1",
+			() => {
+				Assert.Equal(0, Application.loadedLevel);
+				Assert.Contains(Engine.drawn, d => d.text == "Button" && d.background == "gs1");
+				Assert.Contains(Engine.drawn, d => d.kind == "Label" && d.background == "gs");
+				Assert.True(Play.Drawn("Ширина: 1280Высота: 720wid/heig - 0.5625") && Play.Drawn("v 1.0"));
+			},
+			"click 1000 600\nframes 1",
+			() => Assert.Equal(2, Application.loadedLevel));
+	}
+
+	[Fact]
+	public void MenuInThreeDTintsOnHoverAndItsFlagsSwitchCamerasQuitOrStartALevel() {
+		string[] cameras = Enumerable.Range(1, 7).Select(i => "camera" + i).ToArray();
+		Play.Run("classic", "", "frames 1\nclick 1000 600\nframes 2",
+			() => Assert.Equal(new[] { "camera1" }, cameras.Where(On)),
+			"mouse Play enter",
+			() => Assert.Equal(Color.blue, Play.Find("Play").GetComponent<Renderer>().material.color),
+			"mouse Play exit",
+			() => Assert.Equal(Color.white, Play.Find("Play").GetComponent<Renderer>().material.color),
+			"mouse Play up", () => Assert.Equal(new[] { "camera7" }, cameras.Where(On)),
+			"mouse backMenu up", () => Assert.Equal(new[] { "camera1" }, cameras.Where(On)),
+			"mouse Settings up", () => Assert.Equal(new[] { "camera2" }, cameras.Where(On)),
+			"mouse Language up", () => Assert.Equal(new[] { "camera3" }, cameras.Where(On)),
+			"mouse backSet up\nmouse Quality up", () => Assert.Equal(new[] { "camera4" }, cameras.Where(On)),
+			"mouse backSet up\nmouse Control up", () => Assert.Equal(new[] { "camera5" }, cameras.Where(On)),
+			"mouse backSet up\nmouse Camera up", () => Assert.Equal(new[] { "camera6" }, cameras.Where(On)),
+			"mouse backSet up", () => Assert.Equal(new[] { "camera2" }, cameras.Where(On)),
+			"mouse lvl1 up\nframes 2", () => Assert.Equal(1, Application.loadedLevel));
+		string output = Play.Run("classic", "", "frames 1\nclick 1000 600\nframes 2\nmouse Quit up\nframes 1");
+		Assert.EndsWith("Application.Quit\n", output);
+	}
+
+	[Fact]
+	public void OldTimerCountsDownFromTheFirstMoveTimesOutAndSavesTheFinish() {
+		const string ToMaze = "frames 1\nclick 1000 600\nframes 2\nmouse lvl1 up\nframes 3";
+		Play.Run("classic", "", ToMaze + "\nframes 50",
+			() => Assert.True(Play.Drawn("Осталось30sec") && !Play.Drawn("dfgdfgfdg")),
+			"tilt -0.0336 -0.04\nframes 100",
+			() => Assert.True(Play.Drawn("Осталось28sec") && Play.Drawn("dfgdfgfdg")),
+			"frames 50",
+			() => Assert.False(Play.Drawn("dfgdfgfdg")),
+			"frames 300",
+			() => Assert.True(Application.loadedLevel == 2 && PlayerPrefs.HasKey("level")));
+		string output = Play.Run("classic", "", ToMaze + "\naxis 0.01 0\nframes 1500");
+		Assert.Matches("Stopped Timer at 30 seconds.\n.*scene 0 loaded\n$", output);
+	}
+
+	[Fact]
+	public void CameraMoveStepsEachFrameAndCameraSettingsFollowsTheScreenHeight() {
+		Play.Run("classic", "", "frames 5",
+			() => Assert.Equal(5, Play.Find("Camera").transform.position.x),
+			"click 1000 600\nframes 2",
+			() => Assert.Equal(360, Play.Find("camera1").GetComponent<Camera>().orthographicSize),
+			"screen 800 600\nframes 1",
+			() => Assert.Equal(300, Play.Find("camera1").GetComponent<Camera>().orthographicSize));
+	}
+}
