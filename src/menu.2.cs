@@ -1,7 +1,7 @@
 /*
  * Works as one clickable menu button. Each instance has flags set in the Inspector, and releasing
  * the mouse over it does one of three things: it switches which of seven cameras is enabled,
- * quits, or stores a level value in the static lvl and loads scene 1. Start leaves only camera1
+ * quits, or stores a level value in MazeGenerator.lvl and loads scene 1. Start leaves only camera1
  * on, so the menu always opens on the first view. Every flag is tested in turn on a single click.
  * An instance with several flags set therefore applies all of their camera changes in order.
  */
@@ -104,27 +104,28 @@ public class menu : MonoBehaviour {
 			camera5.enabled = false;
 			camera6.enabled = false;
 		}
-		// lvl is written before Application.LoadLevel(1), so the loaded scene can read it.
+		// MazeGenerator.lvl is written before Application.LoadLevel(1), so the loaded scene builds that
+		// level.
 		if (lvl1){
-			lvl = 1;
+			MazeGenerator.lvl = 1;
 			Application.LoadLevel(1);
 			camera7.enabled = false;
 			camera1.enabled = true;
 		}
 		if (lvl2){
-			lvl = 55;
+			MazeGenerator.lvl = 55;
 			Application.LoadLevel(1);
 			camera7.enabled = false;
 			camera1.enabled = true;
 		}
 		if (lvl3){
-			lvl = 56;
+			MazeGenerator.lvl = 56;
 			Application.LoadLevel(1);
 			camera7.enabled = false;
 			camera1.enabled = true;
 		}
 		if (lvl4){
-			lvl = 104;
+			MazeGenerator.lvl = 104;
 			Application.LoadLevel(1);
 			camera7.enabled = false;
 			camera1.enabled = true;

@@ -52,6 +52,10 @@ public class ClassicTests {
 			"mouse backSet up\nmouse Camera up", () => Assert.Equal(new[] { "camera6" }, cameras.Where(On)),
 			"mouse backSet up", () => Assert.Equal(new[] { "camera2" }, cameras.Where(On)),
 			"mouse lvl1 up\nframes 2", () => Assert.Equal(1, Application.loadedLevel));
+		foreach (var (button, height, width) in new[] { ("lvl3", 31, 13), ("lvl4", 127, 61) }) {
+			Play.Run("classic", "", "frames 1\nclick 1000 600\nframes 2\nmouse " + button + " up\nframes 2");
+			Assert.Equal((height - 1, width - 1), (Play.Walls().Max(w => w.Item1), Play.Walls().Max(w => w.Item2)));
+		}
 		string output = Play.Run("classic", "", "frames 1\nclick 1000 600\nframes 2\nmouse Quit up\nframes 1");
 		Assert.EndsWith("Application.Quit\n", output);
 	}

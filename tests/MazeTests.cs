@@ -4,15 +4,11 @@ using UnityEngine;
 using Xunit;
 
 public class MazeTests {
-	static HashSet<(int, int)> Walls() {
-		return Engine.objects.Where(g => g.name == "Wall(Clone)").Select(g => ((int)g.transform.position.x, (int)g.transform.position.z)).ToHashSet();
-	}
-
 	// Main menu -> Easy -> level 1: the maze read back from the wall objects in the scene.
 	[Fact]
 	public void Level1BuildsASolidBorderedMazeWhoseOpenCellsAllReachTheEntrance() {
 		Play.Run("game", "", Play.Start(1));
-		HashSet<(int, int)> walls = Walls();
+		HashSet<(int, int)> walls = Play.Walls();
 		Assert.Equal(10, walls.Max(w => w.Item1));
 		Assert.Equal(10, walls.Max(w => w.Item2));
 		for (int i = 0; i < 11; i++)
@@ -34,7 +30,7 @@ public class MazeTests {
 	[Fact]
 	public void HardLevel56Is31By13WithPlatformsFromTheSizeAndTheSavedSteering() {
 		Play.Run("game", "level=56 control=butt", Play.Start(56));
-		HashSet<(int, int)> walls = Walls();
+		HashSet<(int, int)> walls = Play.Walls();
 		Assert.Equal((30, 12), (walls.Max(w => w.Item1), walls.Max(w => w.Item2)));
 		Assert.Equal(new Vector3(29, 0, 13), Play.Find("Finish").transform.position);
 		Assert.Equal(new Vector3(30.5f, -0.5f, 12.5f), Play.Find("PlatformFinish").transform.position);

@@ -51,6 +51,9 @@ public static class Play {
 
 	public static GameObject Find(string name) { return Engine.objects.Find(g => g.name == name); }
 	public static bool Drawn(string text) { return Engine.drawn.Any(d => d.text == text); }
+	public static HashSet<(int, int)> Walls() {
+		return Engine.objects.Where(g => g.name == "Wall(Clone)").Select(g => ((int)g.transform.position.x, (int)g.transform.position.z)).ToHashSet();
+	}
 	public static Vector3 Ball() { return Find("Ball").transform.position; }
 
 	class Steps : TextReader {
