@@ -85,8 +85,7 @@ public class none : MonoBehaviour {
 		endlvl = true;
 		timeleft = timer.getTime ();//getTime() - это время в секундках
 		MazeGenerator.lvl = MazeGenerator.lvl+1;
-		// Saves one more than the raised lvl: 3 becomes 4, and 5 is stored.
-		PlayerPrefs.SetInt ("level", MazeGenerator.lvl + 1);//Сохранение 
+		PlayerPrefs.SetInt ("level", MazeGenerator.lvl);//Сохранение 
 		PlayerPrefs.Save ();//Сохранение
 		Application.LoadLevel(2);
 	}

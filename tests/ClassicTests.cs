@@ -63,14 +63,16 @@ public class ClassicTests {
 	[Fact]
 	public void OldTimerCountsDownFromTheFirstMoveTimesOutAndSavesTheFinish() {
 		const string ToMaze = "frames 1\nclick 1000 600\nframes 2\nmouse lvl1 up\nframes 3";
-		Play.Run("classic", "", ToMaze + "\nframes 50",
+		Play.Run("classic", "", "frames 1\nclick 1000 600\nframes 2\nmouse lvl1 up",
+			() => { MazeGenerator.lvl = 3; }, // level 3, 13 x 13, finishes at (11, 13)
+			"frames 53",
 			() => Assert.True(Play.Drawn("Осталось30sec") && !Play.Drawn("dfgdfgfdg")),
-			"tilt -0.0336 -0.04\nframes 100",
+			"tilt -0.0345 -0.04\nframes 100",
 			() => Assert.True(Play.Drawn("Осталось28sec") && Play.Drawn("dfgdfgfdg")),
 			"frames 50",
 			() => Assert.False(Play.Drawn("dfgdfgfdg")),
-			"frames 300",
-			() => Assert.True(Application.loadedLevel == 2 && PlayerPrefs.HasKey("level")));
+			"frames 400",
+			() => Assert.Equal((2, 4), (Application.loadedLevel, PlayerPrefs.GetInt("level"))));
 		string output = Play.Run("classic", "", ToMaze + "\naxis 0.01 0\nframes 1500");
 		Assert.Matches("Stopped Timer at 30 seconds.\n.*scene 0 loaded\n$", output);
 	}
