@@ -413,9 +413,9 @@ public class tapScreen : MonoBehaviour {
 		// The button covers the whole screen, so a tap anywhere counts.
 		if (GUI.Button (new Rect (0,0	,Screen.width, Screen.height), "", bg)){//само нажатие пойдет дез функции Click
 			
-			// Below level 105 the tap advances to the next level. At 105 or above it goes back to
-			// scene 0.
-			if(MazeGenerator.lvl<105) {
+			// Below the last level, 104, the tap advances to the next level. After level 104 it goes
+			// back to scene 0.
+			if(MazeGenerator.lvl<104) {
 				MazeGenerator.lvl++;//нажал - - в следующий уровень
 				onStar = false;
 				PlayerPrefs.SetInt("summStars",summStars);

@@ -102,6 +102,8 @@ public class GameTests {
 			() => Assert.Equal((1, 2, 1), (Application.loadedLevel, MazeGenerator.lvl, PlayerPrefs.GetInt("ads"))),
 			"tilt -0.996 -1\nframes 80\ntilt 0 0\nframes 50\nclick 600 600\nframes 1",
 			() => Assert.True(CollisionDetector.ads2)); // the second advance
+		Play.Run("game", "level=104", Play.Start(104) + "tilt -1 -0.4957\nframes 400\nclick 600 600\nframes 3",
+			() => Assert.True(Application.loadedLevel == 0 && Engine.drawn.Count(d => d.text == "100%") == 2 && Play.Drawn("engHard")));
 	}
 
 	[Fact]
