@@ -4,11 +4,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 namespace com.microeyes.admob {
-	public enum EBannerAdType { BANNER, SMART_BANNER }
-	public enum EOrientation { HORIZONTAL, VERTICAL }
-	public enum EAnimationInType { NONE, SLIDE_DOWN }
-	public enum EAnimationOutType { NONE, SLIDE_UP }
-	public enum EPosition { TOP, BOTTOM }
+	public enum EBannerAdType { SMART_BANNER }
+	public enum EOrientation { HORIZONTAL }
+	public enum EAnimationInType { SLIDE_DOWN }
+	public enum EAnimationOutType { NONE }
+	public enum EPosition { BOTTOM }
 
 	public class Ad {
 		public string key;

@@ -6,7 +6,6 @@ namespace UnityEngine {
 	public struct Vector2 {
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public override string ToString() { return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ")"; }
 	}
 
 	public struct Vector3 {
@@ -61,8 +60,8 @@ namespace UnityEngine {
 		public static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
 	}
 
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum TextAnchor { UpperRight, MiddleCenter, MiddleRight }
+	public enum CameraClearFlags { Skybox, SolidColor, Depth }
 	public enum Space { World, Self }
 	public enum RuntimePlatform { LinuxPlayer, Android }
 

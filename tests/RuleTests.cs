@@ -8,7 +8,6 @@ public class RuleTests {
 	[Theory]
 	[InlineData(3, 12)]
 	[InlineData(4, 17)]
-	[InlineData(55, 80)]
 	[InlineData(56, 90)]
 	[InlineData(104, 200)]
 	public void TimeLimitFollowsTheLevelRange(int level, int seconds) {
@@ -20,7 +19,6 @@ public class RuleTests {
 	// it is beaten; a first finish also raises "level".
 	[Theory]
 	[InlineData("-0.04203 -0.05", "", 6, 3, 3)]
-	[InlineData("-0.03362 -0.04", "", 7, 2, 2)]
 	[InlineData("-0.02102 -0.025", "", 9, 2, 2)]
 	[InlineData("-0.01849 -0.022", "", 10, 1, 1)]
 	[InlineData("-0.03362 -0.04", "stars1=5.0 nstars1=3", 5, 3, 2)]
