@@ -17,7 +17,6 @@ namespace UnityEngine {
 		public static List<Action> scenes = new List<Action>(); // the build's scenes by index
 		public static List<GameObject> objects = new List<GameObject>(); // the loaded scene
 		public static List<Draw> drawn = new List<Draw>(); // the last frame's draw list
-		public static List<string> log = new List<string>();
 		public static TextWriter output = Console.Out;
 		public static int frame;
 		public static int pending = -1;
@@ -26,9 +25,7 @@ namespace UnityEngine {
 		public static float layoutY;
 
 		public static void Print(string line) {
-			line = "[frame " + frame + "] " + line;
-			log.Add(line);
-			output.WriteLine(line);
+			output.WriteLine("[frame " + frame + "] " + line);
 		}
 
 		// Records a GUI call; a button whose rect holds the click takes it.
