@@ -53,8 +53,10 @@ namespace UnityEngine {
 				m.Invoke(script, args);
 		}
 
+		static List<T> All<T>() { return objects.SelectMany(o => o.components).OfType<T>().ToList(); }
+
 		static void SendAll(string message) {
-			foreach (MonoBehaviour s in objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList())
+			foreach (MonoBehaviour s in All<MonoBehaviour>())
 				if (s.enabled && s.started)
 					Send(s, message);
 		}
@@ -63,7 +65,7 @@ namespace UnityEngine {
 			frame++;
 			Time.deltaTime = 0.02f * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour s in objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList()) {
+			foreach (MonoBehaviour s in All<MonoBehaviour>()) {
 				if (!s.enabled || s.started)
 					continue;
 				Send(s, "OnEnable");
@@ -93,8 +95,8 @@ namespace UnityEngine {
 		// Moves each rigidbody by its forces; one whose box comes to overlap a trigger box sends
 		// OnTriggerEnter to its object's scripts. Nothing stops the bodies.
 		static void Physics(float step) {
-			List<Collider> triggers = objects.SelectMany(o => o.components).OfType<Collider>().Where(c => c.isTrigger).ToList();
-			foreach (Rigidbody body in objects.SelectMany(o => o.components).OfType<Rigidbody>().ToList()) {
+			List<Collider> triggers = All<Collider>().FindAll(c => c.isTrigger);
+			foreach (Rigidbody body in All<Rigidbody>()) {
 				body.velocity += body.force / body.mass * step;
 				body.force = Vector3.zero;
 				body.transform.position += body.velocity * step;
