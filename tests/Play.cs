@@ -20,7 +20,7 @@ public static class Play {
 		// (reflection's Invoke would skip one that has run).
 		DynamicMethod reset = new DynamicMethod("reset", null, null, typeof(Play).Module, true);
 		ILGenerator il = reset.GetILGenerator();
-		foreach (Type t in new[] { typeof(Engine), typeof(MazeGenerator) }.SelectMany(t => t.Assembly.GetTypes())) {
+		foreach (Type t in new[] { typeof(Engine), typeof(MazeGenerator) }.SelectMany(t => t.Assembly.GetTypes()).Where(t => !t.ContainsGenericParameters)) {
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
 				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 			if (t.TypeInitializer != null)
