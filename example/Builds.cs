@@ -106,6 +106,7 @@ public static class Builds {
 		t.c = 1;
 		t.d = 1;
 		t.FontForWidth1000 = 40;
+		t.vis = -47; // the prompt and loading text on the loading runner's row
 	}
 
 	static InterstitialBanner Interstitial() {

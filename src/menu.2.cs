@@ -38,7 +38,7 @@ public class menu : MonoBehaviour {
 	public bool backMenu = false;
 	public bool backSet = false;
 	/// <summary>
-	/// Static, so the chosen value survives the scene load and is shared by every button instance.
+	/// Static; nothing stores a level here now: the level buttons write MazeGenerator.lvl.
 	/// </summary>
 	public static int lvl = 1;
 		

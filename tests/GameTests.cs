@@ -91,11 +91,12 @@ public class GameTests {
 			() => {
 				Assert.True(Play.Drawn("CONGRATULATIONS! You WIN!") && Play.Drawn("1") && Play.Drawn("0"));
 				Assert.Equal(new[] { 576f, 736f, 896f }, Engine.drawn.Where(d => d.text == "stars").Skip(1).Select(d => d.rect.x));
+				Assert.Contains(Engine.drawn, d => d.text == "Tap the screen to continued..." && d.rect.y < Screen.height);
 			},
 			"click 600 600\nframes 40",
 			() => {
 				Assert.Equal((3, 2, false), (PlayerPrefs.GetInt("summStars"), MazeGenerator.lvl, CollisionDetector.ads2));
-				Assert.True(Play.Drawn("3") && Engine.drawn.Any(d => d.text.StartsWith("Loading....")));
+				Assert.True(Play.Drawn("3") && Engine.drawn.Any(d => d.text.StartsWith("Loading....") && d.rect.y < Screen.height));
 				Assert.Equal(4, Engine.drawn.Count(d => d.text == "stars" && d.rect.x == 1152 && d.rect.y == 0)); // the icon and three stars
 			},
 			"frames 120",
