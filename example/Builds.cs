@@ -130,7 +130,7 @@ public static class Builds {
 	static void Title() {
 		GameObject camera = Obj("Camera");
 		Add<Camera>(camera);
-		Add<CameraMove>(camera).speed = 1;
+		Add<CameraMove>(camera).speed = 2;
 		Add<menu1>(Obj("menu1"));
 		Add<auto_resolution>(Obj("auto_resolution"));
 		Add<endlevel>(Obj("endlevel"));

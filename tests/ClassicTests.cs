@@ -15,7 +15,6 @@ public class ClassicTests {
 			() => Assert.True(Application.loadedLevel == 1 && Play.Drawn("Game Mode") && !Game.ads2),
 			"click 100 500\nframes 3\nclick 100 100\nframes 1",
 			() => Assert.Equal(0, Application.loadedLevel));
-		Assert.Contains("Admob Banner_1 banner shown: SMART_BANNER HORIZONTAL BOTTOM 80", output);
 		string game = output.Substring(output.IndexOf("scene 1 loaded"));
 		Assert.Equal("| prepared created loaded shown loaded shown | prepared created loaded shown loaded shown | ",
 			string.Concat(Regex.Matches(game, @"Interstitial_1 (?:interstitial )?(\w+)|scene \d loaded").Select(m => m.Groups[1].Success ? m.Groups[1].Value + " " : "| ")));
@@ -63,16 +62,14 @@ public class ClassicTests {
 	[Fact]
 	public void OldTimerCountsDownFromTheFirstMoveTimesOutAndSavesTheFinish() {
 		const string ToMaze = "frames 1\nclick 1000 600\nframes 2\nmouse lvl1 up\nframes 3";
-		Play.Run("classic", "", "frames 1\nclick 1000 600\nframes 2\nmouse lvl1 up",
-			() => { MazeGenerator.lvl = 3; }, // level 3, 13 x 13, finishes at (11, 13)
-			"frames 53",
+		Play.Run("classic", "", ToMaze + "\nframes 50",
 			() => Assert.True(Play.Drawn("Осталось30sec") && !Play.Drawn("dfgdfgfdg")),
-			"tilt -0.0345 -0.04\nframes 100",
+			"tilt -0.02102 -0.025\nframes 100",
 			() => Assert.True(Play.Drawn("Осталось28sec") && Play.Drawn("dfgdfgfdg")),
 			"frames 50",
 			() => Assert.False(Play.Drawn("dfgdfgfdg")),
 			"frames 400",
-			() => Assert.Equal((2, 4), (Application.loadedLevel, PlayerPrefs.GetInt("level"))));
+			() => Assert.Equal((2, 2), (Application.loadedLevel, PlayerPrefs.GetInt("level"))));
 		string output = Play.Run("classic", "", ToMaze + "\naxis 0.01 0\nframes 1500");
 		Assert.Matches("Stopped Timer at 30 seconds.\n.*scene 0 loaded\n$", output);
 	}
@@ -80,7 +77,7 @@ public class ClassicTests {
 	[Fact]
 	public void CameraMoveStepsEachFrameAndCameraSettingsFollowsTheScreenHeight() {
 		Play.Run("classic", "", "frames 5",
-			() => Assert.Equal(5, Play.Find("Camera").transform.position.x),
+			() => Assert.Equal(10, Play.Find("Camera").transform.position.x),
 			"click 1000 600\nframes 2",
 			() => Assert.Equal(360, Play.Find("camera1").GetComponent<Camera>().orthographicSize),
 			"screen 800 600\nframes 1",

@@ -31,9 +31,9 @@ public class GameTests {
 			() => Assert.True(Play.Drawn("Timeleft 12 sec.") && !Play.Drawn(Go)),
 			"tilt -0.01849 -0.022\nframes 25",
 			() => Assert.True(Play.Drawn(Go)),
-			"frames 150",
-			() => Assert.True(Play.Drawn("Timeleft 9 sec.") && !Play.Drawn(Go)),
-			"frames 400",
+			"frames 80",
+			() => Assert.True(Play.Drawn("Timeleft 10 sec.") && !Play.Drawn(Go)), // just past 2 s
+			"frames 470",
 			() => {
 				Assert.Equal(2, Application.loadedLevel);
 				Assert.Equal((2, 10f, 1), (PlayerPrefs.GetInt("level"), PlayerPrefs.GetFloat("stars1"), PlayerPrefs.GetInt("nstars1")));
@@ -47,6 +47,8 @@ public class GameTests {
 		Assert.Contains(Engine.drawn, d => d.kind == "Box" && d.rect.Equals(new Rect(0, 540, 320, 180)));
 		Assert.Equal((new Rect(0, 0, 0.25f, 0.25f), CameraClearFlags.SolidColor), (map.rect, map.clearFlags));
 		Assert.False(Play.Drawn("mapImg"));
+		Play.Run("game", "level=56 summStars=1 buy=1", Play.Start(56) + "click 100 150\nframes 2"); // no spare star
+		Assert.False(Play.Drawn("Buy a mode\n for 1 star") || PlayerPrefs.HasKey("buyMap56"));
 
 		Play.Run("game", "level=56 summStars=1 control=butt", Play.Start(56) + "click 100 650\nframes 1",
 			() => {
@@ -76,11 +78,13 @@ public class GameTests {
 				Assert.Equal("butt", PlayerPrefs.GetString("control"));
 				Assert.True(Play.Find("Ball").GetComponent<butt>().enabled && !Play.Find("Ball").GetComponent<accel>().enabled);
 			},
+			"click 1250 30\nframes 1\nclick 600 420\nframes 1\nclick 600 280\nframes 2",
+			() => Assert.True(PlayerPrefs.GetString("control") == "accel" && !Play.Find("Ball").GetComponent<butt>().enabled && Play.Find("Ball").GetComponent<accel>().enabled),
 			"click 1250 30\nframes 1\nclick 600 490\nframes 1\nclick 600 350\nframes 1\nclick 600 560\nframes 1\nclick 600 350\nframes 2",
 			() => Assert.True(Play.Drawn("MENU") && !Play.Drawn("Leave the game?")),
 			"click 600 490\nframes 1\nclick 600 280\nframes 2",
 			() => Assert.Equal(0, Application.loadedLevel));
-		Assert.Equal(11, Regex.Matches(output, "AudioSource.Play GameCam click").Count);
+		Assert.Equal(14, Regex.Matches(output, "AudioSource.Play GameCam click").Count);
 		output = Play.Run("game", "", Play.Start(1) + "click 1250 30\nframes 1\nclick 600 350\nframes 2\nclick 1250 30\nframes 1\nclick 600 560\nframes 1\nclick 600 280\nframes 1\nframes 1");
 		Assert.Matches("scene 1 loaded\n(.*\n)*.*scene 1 loaded\n(.*\n)*.*Interstitial_1 loaded\n(.*\n)*.*Interstitial_1 loaded\n(.*\n)*.*Application.Quit\n$", output);
 	}

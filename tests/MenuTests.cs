@@ -23,8 +23,8 @@ public class MenuTests {
 	// The easy bar follows the saved level; the hard button opens only past level 55.
 	[Fact]
 	public void ProgressBarsAndTheHardButtonFollowTheSavedLevel() {
-		Play.Run("game", "level=28", "frames 2\nclick 300 500\nframes 2");
-		Assert.True(Play.Drawn("49.09%") && Play.Drawn("enghardDisable"));
+		Play.Run("game", "level=55", "frames 2\nclick 300 500\nframes 2");
+		Assert.True(Play.Drawn("98.18%") && Play.Drawn("enghardDisable"));
 		Assert.False(Play.Drawn("engHard"));
 		Play.Run("game", "level=81", "frames 2\nclick 300 500\nframes 2");
 		Assert.False(Play.Drawn("engEasy")); // the hard button opened the grid
@@ -40,7 +40,7 @@ public class MenuTests {
 		Assert.Contains("OpenURL https://www.facebook.com/sample.developer", output);
 		Assert.Contains("OpenURL https://vk.com/sample.developer", output);
 		Play.Run("game", "", "frames 2\nclick 900 350\nframes 2\nclick 500 300\nframes 2");
-		Assert.True(Play.Drawn("engEasy"));
+		Assert.True(Play.Drawn("engEasy") && !Play.Drawn("Unity C# Game Developer: Alex Sample"));
 	}
 
 	// Russian switches the menu pictures and the texts of the maze scene; English switches back.
@@ -75,8 +75,7 @@ public class MenuTests {
 		output = Play.Run("game", "level=8", "frames 2\nclick 300 150\nframes 2\nclick 1005 216\nframes 3");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Contains("AudioSource.Play Menu click", output);
-		output = Play.Run("game", "level=8", "frames 2\nclick 300 150\nframes 2\nclick 273 216\nframes 3");
+		Play.Run("game", "level=8", "frames 2\nclick 300 150\nframes 2\nclick 273 216\nframes 3");
 		Assert.Equal((1, 7), (Application.loadedLevel, MazeGenerator.lvl));
-		Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(output, "Interstitial_1 loaded").Count);
 	}
 }

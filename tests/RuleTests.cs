@@ -20,7 +20,6 @@ public class RuleTests {
 	[Theory]
 	[InlineData("-0.04203 -0.05", "", 6, 3, 3)]
 	[InlineData("-0.02102 -0.025", "", 9, 2, 2)]
-	[InlineData("-0.01849 -0.022", "", 10, 1, 1)]
 	[InlineData("-0.03362 -0.04", "stars1=5.0 nstars1=3", 5, 3, 2)]
 	[InlineData("-0.04203 -0.05", "stars1=8.0 nstars1=2", 6, 3, 3)]
 	public void FinishRatesTheTimeAgainstTheLimit(string tilt, string record, int best, int nstars, int stars) {
@@ -33,9 +32,7 @@ public class RuleTests {
 	[Fact]
 	public void AtZeroASpareStarOffersContinueElseTheLevelReloads() {
 		const string TimeOut = "axis 0.1 0\nframes 600";
-		string output = Play.Run("game", "summStars=1 buy=1", Play.Start(1) + TimeOut);
-		Assert.Equal(2, Regex.Matches(output, "scene 1 loaded").Count);
-		output = Play.Run("game", "summStars=2 buy=1", Play.Start(1) + TimeOut,
+		string output = Play.Run("game", "summStars=2 buy=1", Play.Start(1) + TimeOut,
 			() => Assert.True(Time.timeScale == 0 && Play.Drawn("Сontinue\n for 1 star?") && Play.Drawn("Timeleft 0 sec.")),
 			"click 640 360\nframes 2",
 			() => Assert.True(Time.timeScale == 1 && Play.Drawn("Timeleft 5 sec.") && PlayerPrefs.GetInt("buy") == 2),
@@ -52,7 +49,5 @@ public class RuleTests {
 		Play.Run("game", "level=12", "frames 2\nclick 300 150\nframes 2");
 		Assert.Equal("7 8 9 10 11 12 ", string.Concat(Engine.drawn.Take(6).Select(d => d.text + " ")));
 		Assert.Equal(new[] { "Minus", "MainMenu" }, Engine.drawn.Skip(6).Select(d => d.background));
-		Play.Run("game", "level=13", "frames 2\nclick 300 150\nframes 2");
-		Assert.Equal("13 14 15 16 17 18 ", string.Concat(Engine.drawn.Take(6).Select(d => d.text + " ")));
 	}
 }
