@@ -3,7 +3,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 
 public static class Program {
@@ -46,9 +45,7 @@ public static class Program {
 			case "axis": Input.horizontal = F(c[1]); Input.vertical = F(c[2]); break;
 			case "screen": Screen.width = int.Parse(c[1]); Screen.height = int.Parse(c[2]); break;
 			case "mouse":
-				GameObject target = Engine.objects.Find(g => g.name == c[1]);
-				foreach (MonoBehaviour s in target.components.OfType<MonoBehaviour>())
-					Engine.Send(s, "OnMouse" + char.ToUpper(c[2][0]) + c[2].Substring(1));
+				Engine.Send(Engine.objects.Find(g => g.name == c[1]), "OnMouse" + char.ToUpper(c[2][0]) + c[2].Substring(1));
 				break;
 			case "gui":
 				foreach (Draw d in Engine.drawn) o.WriteLine("  " + d);

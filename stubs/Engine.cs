@@ -53,6 +53,12 @@ namespace UnityEngine {
 				m.Invoke(script, args);
 		}
 
+		// Sends the message to each script on the object, as the engine messages an object.
+		public static void Send(GameObject target, string message, params object[] args) {
+			foreach (MonoBehaviour s in target.components.OfType<MonoBehaviour>().ToList())
+				Send(s, message, args);
+		}
+
 		static List<T> All<T>() { return objects.SelectMany(o => o.components).OfType<T>().ToList(); }
 
 		static void SendAll(string message) {
@@ -105,8 +111,7 @@ namespace UnityEngine {
 					if (box == null || t == box || !box.Overlaps(t))
 						body.inside.Remove(t);
 					else if (body.inside.Add(t))
-						foreach (MonoBehaviour s in body.gameObject.components.OfType<MonoBehaviour>().ToList())
-							Send(s, "OnTriggerEnter", t);
+						Send(body.gameObject, "OnTriggerEnter", t);
 				}
 			}
 		}
