@@ -46,26 +46,37 @@ public class pmenu: MonoBehaviour
   public static bool onOff1 = true;
 
 		/// <summary>
-		/// These rectangles read Screen size once when the object is created, so a later resolution
-		/// change does not move them.
+		/// These rectangles read Screen size once in Start, so a later resolution change does not
+		/// move them.
 		/// </summary>
-		Rect Menu1 = new Rect(Screen.width*0.36f, Screen.height*0.29f, Screen.width/3.5f, Screen.height/1.5f);
-  		Rect Menu2 = new Rect(Screen.width*0.36f, Screen.height*0.29f, Screen.width/3.5f, Screen.height/3);
-  		Rect Menu3 = new Rect(Screen.width*0.36f, Screen.height*0.29f, Screen.width/3.5f, Screen.height/4);
+		Rect Menu1;
+  		Rect Menu2;
+  		Rect Menu3;
 
-  		Rect Butt1 = new Rect(Screen.width*0.362f, Screen.height*0.355f, Screen.width/3.55f, Screen.height/11f);
-  		Rect Butt2 = new Rect(Screen.width*0.362f, Screen.height*0.455f, Screen.width/3.55f, Screen.height/11f);
-  		Rect Butt3 = new Rect(Screen.width*0.362f, Screen.height*0.555f, Screen.width/3.55f, Screen.height/11f);
-  		Rect Butt4 = new Rect(Screen.width*0.362f, Screen.height*0.655f, Screen.width/3.55f, Screen.height/11f);
-  		Rect Butt5 = new Rect(Screen.width*0.362f, Screen.height*0.755f, Screen.width/3.55f, Screen.height/11f);
-  		Rect Butt6 = new Rect(Screen.width*0.362f, Screen.height*0.555f, Screen.width/3.55f/2, Screen.height/11f/2f);
+  		Rect Butt1;
+  		Rect Butt2;
+  		Rect Butt3;
+  		Rect Butt4;
+  		Rect Butt5;
+  		Rect Butt6;
 
-  		Rect Sett = new Rect(Screen.width*0.95f, Screen.height*0.0f, Screen.width*0.05f, Screen.height*0.1f);
+  		Rect Sett;
 
         public int FontForWidth1000 = 25;
 
   void Start()
   {
+	  	// Read here, as the screen may not be read while the component is built.
+	  	Menu1 = new Rect(Screen.width*0.36f, Screen.height*0.29f, Screen.width/3.5f, Screen.height/1.5f);
+	  	Menu2 = new Rect(Screen.width*0.36f, Screen.height*0.29f, Screen.width/3.5f, Screen.height/3);
+	  	Menu3 = new Rect(Screen.width*0.36f, Screen.height*0.29f, Screen.width/3.5f, Screen.height/4);
+	  	Butt1 = new Rect(Screen.width*0.362f, Screen.height*0.355f, Screen.width/3.55f, Screen.height/11f);
+	  	Butt2 = new Rect(Screen.width*0.362f, Screen.height*0.455f, Screen.width/3.55f, Screen.height/11f);
+	  	Butt3 = new Rect(Screen.width*0.362f, Screen.height*0.555f, Screen.width/3.55f, Screen.height/11f);
+	  	Butt4 = new Rect(Screen.width*0.362f, Screen.height*0.655f, Screen.width/3.55f, Screen.height/11f);
+	  	Butt5 = new Rect(Screen.width*0.362f, Screen.height*0.755f, Screen.width/3.55f, Screen.height/11f);
+	  	Butt6 = new Rect(Screen.width*0.362f, Screen.height*0.555f, Screen.width/3.55f/2, Screen.height/11f/2f);
+	  	Sett = new Rect(Screen.width*0.95f, Screen.height*0.0f, Screen.width*0.05f, Screen.height*0.1f);
 	  	// Sound is on unless "sound" is saved with a value other than "on".
 	  	if(PlayerPrefs.HasKey("sound")){
       	if (PlayerPrefs.GetString("sound") == "on"){

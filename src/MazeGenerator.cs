@@ -445,6 +445,11 @@ if (message == true)
 			 				ball1.GetComponent<accel>().enabled = true;
 		 				}
 					} 
+					else
+					{
+			 			ball1.GetComponent<butt>().enabled = false;
+			 			ball1.GetComponent<accel>().enabled = true;
+					}
 				}
 	 	  } 
      }

@@ -1,6 +1,6 @@
 /*
- * Drives the ball from four on-screen arrow zones. OnGUI draws the arrow images, and Update pushes
- * the rigidbody for each touch inside a zone. Touch positions count y from the bottom while GUI
+ * Drives the ball from four on-screen arrow zones. OnGUI draws the arrow images, and FixedUpdate
+ * pushes the rigidbody, once a physics step, for each touch inside a zone. Touch positions count y from the bottom while GUI
  * rects count it from the top, so each touch band mirrors its drawn image vertically. OnGUI also
  * spins the transform in proportion to velocity.
  */
@@ -22,7 +22,7 @@ public class butt : MonoBehaviour {
 	
 	}
 
-	void Update () {
+	void FixedUpdate () {
 		if(Input.touchCount>0)
 		{
 			// Each touch inside a band adds its own force, so two fingers on one arrow push twice

@@ -114,10 +114,10 @@ public class gui_menu : MonoBehaviour {
     public GUIStyle rt;
 
     private bool menu = true;
-    private float leftmenuon = Screen.width * 0.05f;
-    private float leftmenuoff = Screen.width * 0.05f;
-    private float rightmenuon = Screen.width * 0.55f;
-    private float rightmenuoff = Screen.width * 0.55f;
+    private float leftmenuon;
+    private float leftmenuoff;
+    private float rightmenuon;
+    private float rightmenuoff;
     private float y = -1f / 60f;
     public float a1 = 1f;
     public float b1 = 1f;
@@ -129,11 +129,14 @@ public class gui_menu : MonoBehaviour {
     public GUIStyle autor = new GUIStyle();
     public GUIStyle atr = new GUIStyle();
     public GUIStyle fon = new GUIStyle();
-    public Color32 orange = new Color(255f, 132f, 0f, 255f);
+    public Color32 orange = new Color32(255, 132, 0, 255);
 
 	// Use this for initialization
 	void Start () {
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
+        // The columns are placed here, as the screen may not be read while the component is built.
+        leftmenuon = leftmenuoff = Screen.width * 0.05f;
+        rightmenuon = rightmenuoff = Screen.width * 0.55f;
         // The "ads" key is reset to 0 every time this menu starts.
         PlayerPrefs.SetInt("ads", 0);
         misc.audio.clip = track1;

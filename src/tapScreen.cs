@@ -38,7 +38,7 @@ public class tapScreen : MonoBehaviour {
 	public GUIStyle starStyle;//текст для вывода чисел количества звезд
 	
 	public Color32 labe = new Color(0.1f,1f,0.1f,1f);//цвет виноградных текстов
-	public Color32 ksu2 = new Color(255f,182f,0,1f);//цвет ksu текстов
+	public Color32 ksu2 = new Color32(255,182,0,255);//цвет ksu текстов
 	
 	public Texture2D fonStars;//основа для звезд при проигрыше
 	
@@ -54,13 +54,13 @@ public class tapScreen : MonoBehaviour {
 	float b2;
 	float b3;
 	
-	float c1 = Screen.width;//размеры каждой звезды
-	float c2 = Screen.width;
-	float c3 = Screen.width;
+	float c1;//размеры каждой звезды
+	float c2;
+	float c3;
 	
-	float d1 = Screen.height;
-	float d2 = Screen.height;
-	float d3 = Screen.height;
+	float d1;
+	float d2;
+	float d3;
 	
 	public float animSpeed = 0.5f;//скорость анимации звезд
 	
@@ -79,6 +79,11 @@ public class tapScreen : MonoBehaviour {
 	
 	
 	void Start () {
+		
+		// The stars start at full screen size, read here as the screen may not be read while the
+		// component is built.
+		c1 = c2 = c3 = Screen.width;
+		d1 = d2 = d3 = Screen.height;
 		
 		// Starts from the menu's loading text. Dots are appended to it later.
 		loading = gui_menu.loading;
@@ -401,7 +406,7 @@ public class tapScreen : MonoBehaviour {
 	float test3;
 	
 	/// <summary>
-	/// Draws the screen every GUI pass. A tap anywhere advances the level, and the star total is
+	/// Draws the screen every GUI pass. The first tap anywhere advances the level, and the star total is
 	/// recomputed from PlayerPrefs on each pass.
 	/// </summary>
 	void OnGUI () {
@@ -411,7 +416,7 @@ public class tapScreen : MonoBehaviour {
 		float vis1 = vis/100;
 		
 		// The button covers the whole screen, so a tap anywhere counts.
-		if (GUI.Button (new Rect (0,0	,Screen.width, Screen.height), "", bg)){//само нажатие пойдет дез функции Click
+		if (GUI.Button (new Rect (0,0	,Screen.width, Screen.height), "", bg) && !start){//само нажатие пойдет дез функции Click
 			
 			// Below the last level, 104, the tap advances to the next level. After level 104 it goes
 			// back to scene 0.

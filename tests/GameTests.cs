@@ -65,6 +65,9 @@ public class GameTests {
 			() => Assert.Equal((1, 1, true), (PlayerPrefs.GetInt("buyMap56"), PlayerPrefs.GetInt("buy"), map.enabled)),
 			"click 100 150\nframes 1",
 			() => Assert.False(map.enabled));
+		// bought while the full map is open, with no saved control: the overview map steers by tilt
+		Play.Run("game", "level=56 summStars=1", Play.Start(56) + "click 100 650\nframes 1\nclick 100 150\nframes 2\nclick 640 360\nframes 1");
+		Assert.True(Play.Find("Ball").GetComponent<accel>().enabled);
 	}
 
 	[Fact]
@@ -87,6 +90,8 @@ public class GameTests {
 		Assert.Equal(14, Regex.Matches(output, "AudioSource.Play GameCam click").Count);
 		output = Play.Run("game", "", Play.Start(1) + "click 1250 30\nframes 1\nclick 600 350\nframes 2\nclick 1250 30\nframes 1\nclick 600 560\nframes 1\nclick 600 280\nframes 1\nframes 1");
 		Assert.Matches("scene 1 loaded\n(.*\n)*.*scene 1 loaded\n(.*\n)*.*Interstitial_1 loaded\n(.*\n)*.*Interstitial_1 loaded\n(.*\n)*.*Application.Quit\n$", output);
+		Play.Run("game", "", "frames 2\nclick 300 150\nframes 1\nclick 250 200\nframes 1\nscreen 800 600\nframes 2\nclick 780 20\nframes 2"); // the screen set as the maze starts
+		Assert.True(Play.Drawn("MENU"));
 	}
 
 	[Fact]
@@ -103,7 +108,7 @@ public class GameTests {
 				Assert.True(Play.Drawn("3") && Engine.drawn.Any(d => d.text.StartsWith("Loading....") && d.rect.y < Screen.height));
 				Assert.Equal(4, Engine.drawn.Count(d => d.text == "stars" && d.rect.x == 1152 && d.rect.y == 0)); // the icon and three stars
 			},
-			"frames 120",
+			"click 600 600\nframes 120", // a second tap while loading skips nothing
 			() => Assert.Equal((1, 2, 1), (Application.loadedLevel, MazeGenerator.lvl, PlayerPrefs.GetInt("ads"))),
 			"tilt -0.996 -1\nframes 80\ntilt 0 0\nframes 50\nclick 600 600\nframes 1",
 			() => Assert.True(CollisionDetector.ads2)); // the second advance

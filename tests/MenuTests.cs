@@ -18,6 +18,8 @@ public class MenuTests {
 		Assert.Contains("OpenURL https://twitter.com/home?status=", output);
 		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=", output);
 		Assert.EndsWith("Application.Quit\n", output); // nothing runs after it
+		Play.Run("game", "", "screen 800 600\nframes 2"); // the columns follow the width the menu starts with
+		Assert.True(Engine.drawn.Any(d => d.text == "engEasy" && d.rect.x == 40) && Engine.drawn.Any(d => d.text == "engSettings" && d.rect.x == 440));
 	}
 
 	// The easy bar follows the saved level; the hard button opens only past level 55.
