@@ -1,8 +1,8 @@
 /*
  * Drives the ball from four on-screen arrow zones. OnGUI draws the arrow images, and FixedUpdate
- * pushes the rigidbody, once a physics step, for each touch inside a zone. Touch positions count y from the bottom while GUI
- * rects count it from the top, so each touch band mirrors its drawn image vertically. OnGUI also
- * spins the transform in proportion to velocity.
+ * pushes the rigidbody, once a physics step, for each touch inside a zone. Touch positions count y
+ * from the bottom while GUI rects count it from the top, so each touch band mirrors its drawn
+ * image vertically. OnGUI also spins the transform in proportion to velocity.
  */
 using UnityEngine;
 
