@@ -406,8 +406,8 @@ public class tapScreen : MonoBehaviour {
 	float test3;
 	
 	/// <summary>
-	/// Draws the screen every GUI pass. The first tap anywhere advances the level, and the star total is
-	/// recomputed from PlayerPrefs on each pass.
+	/// Draws the screen every GUI pass. The first tap anywhere advances the level, and the star total
+	/// is recomputed from PlayerPrefs on each pass.
 	/// </summary>
 	void OnGUI () {
 		
