@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Jobs 12-16: the ads sample and the classic scenes.
+// The ads sample and the classic scenes.
 public class ClassicTests {
 	static bool On(string name) { return Play.Find(name).GetComponent<Camera>().enabled; }
 

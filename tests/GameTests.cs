@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6-11 of the game build, in the maze and level-complete scenes.
+// The game build's maze and level-complete scenes.
 public class GameTests {
 	const string ToFinish = "tilt -0.8406 -1\nframes 80\ntilt 0 0\n"; // a straight roll into level 1's finish
 	const string Go = "LET'S GO \n & Have fun!";

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1-4 of the game build: the main menu, authors, settings and the level grid.
+// The game build's main menu, authors, settings and the level grid.
 public class MenuTests {
 	[Fact]
 	public void MainMenuSavesTheTogglesOpensTheLinksAndQuits() {

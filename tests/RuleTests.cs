@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// The rules the game build's jobs rest on.
+// The rules the game build rests on.
 public class RuleTests {
 	[Theory]
 	[InlineData(3, 12)]
