@@ -207,21 +207,20 @@ void OnGUI()
 {
 
 
-// The names are swapped: h holds the width and w the height, so wh is height/width, for example
-// 0.5625 on a 1920x1080 screen.
-float h = Screen.width;
-float w = Screen.height;
-wh = w/h;
+// wh is height/width, for example 0.5625 on a 1920x1080 screen.
+float width = Screen.width;
+float height = Screen.height;
+wh = height/width;
 
 // Each value is a height/width ratio; the bands below are split at the midpoints between
 // neighbouring ratios.
-float a250 = 0.75f;
-float a300 = 0.6666666666f;
-float a350 = 5f / 8f;
-float a400 = 0.6f;
-float a450 = 75f / 128f;
-float a500 =0.56338f;
-float a550 = 9f/16f;
+float ratio4x3 = 0.75f;
+float ratio3x2 = 0.6666666666f;
+float ratio16x10 = 5f / 8f;
+float ratio5x3 = 0.6f;
+float ratio1024x600 = 75f / 128f;
+float ratio1136x640 =0.56338f;
+float ratio16x9 = 9f/16f;
 
 
 // Mini-map camera height puts half the width plus 3 cells inside half of a 45 degree view, using
@@ -230,13 +229,13 @@ CamPos1 = new Vector3((MazeHeight-1)/2, (MazeWidth+6)/(2.0f*Mathf.Tan(22.5f*Math
 
 // The full-screen map camera uses the same formula, scaled by a per-band factor so the whole maze
 // fits the screen.
-if (wh > a300 + (a250 - a300)/2f && wh < 0.8){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.75722f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
-else if (wh > a350 + (a300 - a350)/2f && wh < a300 + (a250 - a300)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.6739368f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
-else if (wh > a400 + (a350 - a400)/2f && wh < a350 + (a300 - a350)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.6327394f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
-else if (wh > a450 + (a400 - a450)/2f && wh < a400 + (a350 - a400)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.6072149f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
-else if (wh > a500 + (a450 - a500)/2f && wh < a450 + (a400 - a450)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.5955721f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
-else if (wh > a550 + (a500 - a550)/2f && wh < a500 + (a450 - a500)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.5731822f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
-else if (wh > 0.5f && wh < a550 + (a500 - a550)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.5709431f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
+if (wh > ratio3x2 + (ratio4x3 - ratio3x2)/2f && wh < 0.8){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.75722f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
+else if (wh > ratio16x10 + (ratio3x2 - ratio16x10)/2f && wh < ratio3x2 + (ratio4x3 - ratio3x2)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.6739368f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
+else if (wh > ratio5x3 + (ratio16x10 - ratio5x3)/2f && wh < ratio16x10 + (ratio3x2 - ratio16x10)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.6327394f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
+else if (wh > ratio1024x600 + (ratio5x3 - ratio1024x600)/2f && wh < ratio5x3 + (ratio16x10 - ratio5x3)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.6072149f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
+else if (wh > ratio1136x640 + (ratio1024x600 - ratio1136x640)/2f && wh < ratio1024x600 + (ratio5x3 - ratio1024x600)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.5955721f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
+else if (wh > ratio16x9 + (ratio1136x640 - ratio16x9)/2f && wh < ratio1136x640 + (ratio1024x600 - ratio1136x640)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.5731822f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
+else if (wh > 0.5f && wh < ratio16x9 + (ratio1136x640 - ratio16x9)/2f){CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.5709431f, (MazeWidth-1)/2);}//В зависимости от разрешения экрана настраиваем высоту камеры, где высота камеры = 1/2 размеру куба + 3, деленное на тангенс плоловины ее угла просмотра
 else{CamPos2 = new Vector3((MazeHeight-1)/2, (MazeHeight+6)/(2.0f*Mathf.Tan(22.5f*Mathf.PI/180f))*0.8f, (MazeWidth-1)/2);} 
 
 // Mazes under 30 cells in both sides get the permanent corner mini-map; larger ones instead get
