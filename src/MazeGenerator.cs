@@ -77,8 +77,7 @@ public class MazeGenerator : MonoBehaviour
 	if (MazeWidth > MazeHeight)
 	{
 
-      int r = 0; 
-	  r = MazeWidth;
+      int r = MazeWidth;
 	  MazeWidth = MazeHeight;
 	  MazeHeight = r;//Меняем местами ширину и высоту лабиринта, так как ширина у него больше
 
@@ -144,7 +143,7 @@ public class MazeGenerator : MonoBehaviour
 				maze[0, 1] = 0;//Ставим начало лабиринта
 
 				// Row i maps to world x and column j to world z, one unit per cell.
-				Vector3 pos = new Vector3((float)i, 0, (float)j);//В этой позиции создаём экземпляр.
+				Vector3 pos = new Vector3(i, 0, j);//В этой позиции создаём экземпляр.
 				GameObject wall = Instantiate(wallGo) as GameObject;
 				if (wall != null)//Если объект создан.
 					wall.transform.position = pos;//Задаём его позицию.
@@ -575,16 +574,15 @@ if (message == true)
   //Перетасовка массива.
   public static void Shuffle<T>(T[] array)
   {
-      // One shared generator, so quick repeated calls do not reuse the same time seed.
-      System.Random rand = _random;
       // Fisher-Yates: each step swaps a random index in [0, i) into the last unshuffled slot.
       for (int i = array.Length; i > 1; i--)
       {
-          int randomIndex = rand.Next(i);
+          int randomIndex = _random.Next(i);
           T tmp = array[randomIndex];
           array[randomIndex] = array[i - 1];
           array[i - 1] = tmp;
       }
   }
+  // One shared generator, so quick repeated calls do not reuse the same time seed.
   private static System.Random _random = new System.Random();
 }
