@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class accel : MonoBehaviour {
 	public float speed;
-	private float pos;
+	private float mag;
 	private float speedrotate = 2.5f;
 	// Use this for initialization
 	void Start () {
@@ -19,21 +19,21 @@ public class accel : MonoBehaviour {
 	}
 
 	void  FixedUpdate (){
-		pos = rigidbody.velocity.magnitude;
-		float xxx;
-		float zzz;
+		mag = rigidbody.velocity.magnitude;
+		float x;
+		float z;
 		if (Application.platform == RuntimePlatform.Android){
-			xxx = -Input.acceleration.x;
-			zzz = -Input.acceleration.y;
+			x = -Input.acceleration.x;
+			z = -Input.acceleration.y;
 		}else{
-			xxx = -Input.GetAxis ("Horizontal");
-			zzz = -Input.GetAxis ("Vertical");
+			x = -Input.GetAxis ("Horizontal");
+			z = -Input.GetAxis ("Vertical");
 		}
-		Vector3 Trotate = new Vector3 (xxx, 0, zzz);
+		Vector3 direction = new Vector3 (x, 0, z);
 		// With speed 5, an x reading of 0.5 and a 0.02-second step, the force is 0.5*5*100*0.02 =
 		// 5 toward -x.
-		rigidbody.AddForce (Trotate * speed * 100*Time.deltaTime);
-		if (pos != 0) {
+		rigidbody.AddForce (direction * speed * 100*Time.deltaTime);
+		if (mag != 0) {
 			// Both branches turn velocity.x*speedrotate degrees about Vector3.back, because -v
 			// times forward equals v times back.
 			if(rigidbody.velocity.x > 0){
