@@ -16,7 +16,7 @@ public class butt : MonoBehaviour {
 	public GUIStyle right;
 	public GUIStyle up;
 	public GUIStyle down;
-	private Vector2 But1= new Vector2();
+	private Vector2 touchPos= new Vector2();
 	// Use this for initialization
 	void Start () {
 	
@@ -29,20 +29,19 @@ public class butt : MonoBehaviour {
 			// as hard.
 			for(int i = 0; i<Input.touchCount;i++)
 			{
-				Touch touch=Input.touches [i];
-				But1=Input.GetTouch (i).position;
+				touchPos=Input.GetTouch (i).position;
 				// The band at x 0.65 to 0.8 and y 0.6 to 0.9 from the bottom matches the up image
 				// drawn at GUI y 0.1 to 0.4. With Speed 10, it pushes (0, 0, -30).
-				if (But1.x < Screen.width * 0.8f && But1.x > Screen.width * 0.65f && But1.y < Screen.height * 0.9f && But1.y > Screen.height*0.6f) {
+				if (touchPos.x < Screen.width * 0.8f && touchPos.x > Screen.width * 0.65f && touchPos.y < Screen.height * 0.9f && touchPos.y > Screen.height*0.6f) {
 					rigidbody.AddForce (0,0,1 * sup * Speed);
 				}
 				// The band at y 0.1 to 0.4 from the bottom matches the down image and pushes (0,
 				// 0, 30) at Speed 10.
-				if (But1.x < Screen.width * 0.8f && But1.x > Screen.width * 0.65f && But1.y < Screen.height * 0.4f && But1.y > Screen.height*0.1f)
+				if (touchPos.x < Screen.width * 0.8f && touchPos.x > Screen.width * 0.65f && touchPos.y < Screen.height * 0.4f && touchPos.y > Screen.height*0.1f)
 					rigidbody.AddForce (Vector3.forward * sdown * Speed);
-				if (But1.x < Screen.width * 1f && But1.x > Screen.width * 0.8f &&  But1.y < Screen.height * 0.6f && But1.y > Screen.height*0.4f)
+				if (touchPos.x < Screen.width * 1f && touchPos.x > Screen.width * 0.8f &&  touchPos.y < Screen.height * 0.6f && touchPos.y > Screen.height*0.4f)
 					rigidbody.AddForce (Vector3.left * swest * Speed);
-				if (But1.x < Screen.width * 0.2f && But1.x > 0f &&  But1.y < Screen.height * 0.6f && But1.y > Screen.height*0.4f)
+				if (touchPos.x < Screen.width * 0.2f && touchPos.x > 0f &&  touchPos.y < Screen.height * 0.6f && touchPos.y > Screen.height*0.4f)
 					rigidbody.AddForce (Vector3.right * seast * Speed);
 			}
 		}
