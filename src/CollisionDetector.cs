@@ -39,12 +39,12 @@ public class CollisionDetector : MonoBehaviour {
 	public float a = 1;
 	public float b = 1;
 	/// <summary>
-	/// Sets timeLvl only when the level lies in x..y inclusive. The ranges in Start don't overlap,
-	/// so at most one call matches.
+	/// Sets timeLvl only when the level lies in first..last inclusive. The ranges in Start don't
+	/// overlap, so at most one call matches.
 	/// </summary>
-	void LevelTime(int x, int y, float z){
-		if(MazeGenerator.lvl>=x && MazeGenerator.lvl<=y){
-			timeLvl = z;
+	void LevelTime(int first, int last, float seconds){
+		if(MazeGenerator.lvl>=first && MazeGenerator.lvl<=last){
+			timeLvl = seconds;
 		}
 	}
 
