@@ -113,7 +113,7 @@ public class tapScreen : MonoBehaviour {
 	
 	bool start;//нажал - заверши процессы с кубками, промотай бесконечную плавную анимацию и запускай уровень
 	
-	float loadingPoggress;//загрузка уровня
+	float loadingProgress;//загрузка уровня
 	
 	public Texture2D ej;
 	
@@ -376,10 +376,10 @@ public class tapScreen : MonoBehaviour {
 			// The text is reset each frame so the dots below are rebuilt rather than piling up.
 			loading = gui_menu.loading;
 			
-			if(loadingPoggress<80f) {
+			if(loadingProgress<80f) {
 				// Grows 35 units per second. The 80 limit is reached after about 80 / 35 ≈ 2.3 s.
-				loadingPoggress+=Time.deltaTime*35;
-				for(int k = 0;k<Mathf.RoundToInt(loadingPoggress);k++){
+				loadingProgress+=Time.deltaTime*35;
+				for(int k = 0;k<Mathf.RoundToInt(loadingProgress);k++){
 					loading+=".";
 					// k reaches 79 only when the rounded progress is at least 80, which then loads
 					// scene 1.
@@ -492,7 +492,7 @@ public class tapScreen : MonoBehaviour {
 		else {
 			
 			GUI.Label (new Rect (Screen.width*0,Screen.height*(1.33f+vis1),Screen.width,Screen.height), loading);
-			GUI.Label( new Rect(Screen.width*(0.19f+(Mathf.RoundToInt(loadingPoggress)/100f)), Screen.height*0.862f , Screen.width*0.2f, Screen.height*0.1f), ej);
+			GUI.Label( new Rect(Screen.width*(0.19f+(Mathf.RoundToInt(loadingProgress)/100f)), Screen.height*0.862f , Screen.width*0.2f, Screen.height*0.1f), ej);
 			
 		}
 		
