@@ -46,21 +46,21 @@ public class tapScreen : MonoBehaviour {
 	
 	public int FontForWidth1000=1;
 	
-	float a1;//нулевые координаты
-	float a2;
-	float a3;
+	float star1X;//нулевые координаты
+	float star2X;
+	float star3X;
 	
-	float b1;
-	float b2;
-	float b3;
+	float star1Y;
+	float star2Y;
+	float star3Y;
 	
-	float c1;//размеры каждой звезды
-	float c2;
-	float c3;
+	float star1Width;//размеры каждой звезды
+	float star2Width;
+	float star3Width;
 	
-	float d1;
-	float d2;
-	float d3;
+	float star1Height;
+	float star2Height;
+	float star3Height;
 	
 	public float animSpeed = 0.5f;//скорость анимации звезд
 	
@@ -82,8 +82,8 @@ public class tapScreen : MonoBehaviour {
 		
 		// The stars start at full screen size, read here as the screen may not be read while the
 		// component is built.
-		c1 = c2 = c3 = Screen.width;
-		d1 = d2 = d3 = Screen.height;
+		star1Width = star2Width = star3Width = Screen.width;
+		star1Height = star2Height = star3Height = Screen.height;
 		
 		// Starts from the menu's loading text. Dots are appended to it later.
 		loading = gui_menu.loading;
@@ -139,41 +139,41 @@ public class tapScreen : MonoBehaviour {
 		
 		if(!start) {
 			
-			if(a1<Screen.width*0.45f){
-					a1+=animSpeed;
+			if(star1X<Screen.width*0.45f){
+					star1X+=animSpeed;
 					// The value is snapped exactly onto the target. Without the snap it would
 					// overshoot or oscillate, and the exact equality test below would never hold.
-					if(Screen.width*0.45f-a1<animSpeed) {
-						a1 = Screen.width*0.45f;
+					if(Screen.width*0.45f-star1X<animSpeed) {
+						star1X = Screen.width*0.45f;
 					}
 			}
 			
-			if(b1<Screen.height*0.3f){
-					b1+=animSpeed;
+			if(star1Y<Screen.height*0.3f){
+					star1Y+=animSpeed;
 					
-					if(Screen.height*0.3f-b1<animSpeed) {
-						b1 = Screen.height*0.3f;
+					if(Screen.height*0.3f-star1Y<animSpeed) {
+						star1Y = Screen.height*0.3f;
 						// The first star reaching its height starts the second star.
 						start2 = true;
 					}
 			
 			}
 			
-			if(c1>Screen.width*0.4f/3) {
+			if(star1Width>Screen.width*0.4f/3) {
 				
-				c1-=animSpeed;
+				star1Width-=animSpeed;
 				
-				if(c1-Screen.width*0.4f/3<animSpeed) {
-					c1 = Screen.width*0.4f/3;
+				if(star1Width-Screen.width*0.4f/3<animSpeed) {
+					star1Width = Screen.width*0.4f/3;
 				}
 			
 			}
 			
-			if (d1>Screen.height*0.23f) {
-				d1-=animSpeed;
+			if (star1Height>Screen.height*0.23f) {
+				star1Height-=animSpeed;
 				
-					if(d1-Screen.height*0.23f<animSpeed) {
-					d1 = Screen.height*0.23f;
+					if(star1Height-Screen.height*0.23f<animSpeed) {
+					star1Height = Screen.height*0.23f;
 				}
 				
 			}
@@ -181,37 +181,37 @@ public class tapScreen : MonoBehaviour {
 			if(start2) {
 			
 			
-			if(a2<Screen.width*0.575f){
-					a2+=animSpeed*a;
+			if(star2X<Screen.width*0.575f){
+					star2X+=animSpeed*a;
 			
-					if(Screen.width*0.575f-a2<animSpeed*a) {
-						a2 = Screen.width*0.575f;
+					if(Screen.width*0.575f-star2X<animSpeed*a) {
+						star2X = Screen.width*0.575f;
 					}
 			}
 				
-				if(b2<Screen.height*0.3f){
-					b2+=animSpeed;
+				if(star2Y<Screen.height*0.3f){
+					star2Y+=animSpeed;
 					
-					if(Screen.height*0.3f-b2<animSpeed) {
-						b2 = Screen.height*0.3f;
+					if(Screen.height*0.3f-star2Y<animSpeed) {
+						star2Y = Screen.height*0.3f;
 					}
 				}
 			
 				
-			if(c2>Screen.width*0.4f/3) {
+			if(star2Width>Screen.width*0.4f/3) {
 				
-				c2-=animSpeed;
+				star2Width-=animSpeed;
 				
-				if(c2-Screen.width*0.4f/3<animSpeed) {
-					c2 = Screen.width*0.4f/3;
+				if(star2Width-Screen.width*0.4f/3<animSpeed) {
+					star2Width = Screen.width*0.4f/3;
 				}
 			}
 			
-			if (d2>Screen.height*0.23f) {
-				d2-=animSpeed;
+			if (star2Height>Screen.height*0.23f) {
+				star2Height-=animSpeed;
 				
-				if(d2-Screen.height*0.23f<animSpeed) {
-					d2 = Screen.height*0.23f;
+				if(star2Height-Screen.height*0.23f<animSpeed) {
+					star2Height = Screen.height*0.23f;
 					
 					// The second star settling starts the third star.
 					start3 = true;//если вторая останавливается влуп включай последнюю
@@ -221,34 +221,34 @@ public class tapScreen : MonoBehaviour {
 			
 			if(start3) {
 			
-				if(a3<Screen.width*0.7f){
-					a3+=animSpeed*b;
-					if(Screen.width*0.7f-a3<animSpeed*b) {
-						a3 = Screen.width*0.7f;
+				if(star3X<Screen.width*0.7f){
+					star3X+=animSpeed*b;
+					if(Screen.width*0.7f-star3X<animSpeed*b) {
+						star3X = Screen.width*0.7f;
 					}
 				}
 				
-				if(b3<Screen.height*0.3f){
-					b3+=animSpeed;
-					if(Screen.height*0.3f-b3<animSpeed) {
-						b3 = Screen.height*0.3f;
+				if(star3Y<Screen.height*0.3f){
+					star3Y+=animSpeed;
+					if(Screen.height*0.3f-star3Y<animSpeed) {
+						star3Y = Screen.height*0.3f;
 					}
 				}
 				
-				if(c3>Screen.width*0.4f/3) {
+				if(star3Width>Screen.width*0.4f/3) {
 					
-					c3-=animSpeed;
+					star3Width-=animSpeed;
 					
-					if(c3-Screen.width*0.4f/3<animSpeed) {
-						c3 = Screen.width*0.4f/3;
+					if(star3Width-Screen.width*0.4f/3<animSpeed) {
+						star3Width = Screen.width*0.4f/3;
 					}
 				}
 				
-				if (d3>Screen.height*0.23f) {
-					d3-=animSpeed;
+				if (star3Height>Screen.height*0.23f) {
+					star3Height-=animSpeed;
 					
-					if(d3-Screen.height*0.23f<animSpeed) {
-						d3 = Screen.height*0.23f;
+					if(star3Height-Screen.height*0.23f<animSpeed) {
+						star3Height = Screen.height*0.23f;
 					}
 				}
 				
@@ -260,107 +260,107 @@ public class tapScreen : MonoBehaviour {
 		
 		else {
 			
-			// After the tap, every star heads to x = 0.9 of the width, so a1, a2 and a3 end up
-			// equal.
-			if(a1<Screen.width*0.9f){
-				a1+=animSpeed*c;
-				if(Screen.width*0.9f-a1<animSpeed*c) {
-					a1 = Screen.width*0.9f;
+			// After the tap, every star heads to x = 0.9 of the width, so star1X, star2X and star3X
+			// end up equal.
+			if(star1X<Screen.width*0.9f){
+				star1X+=animSpeed*c;
+				if(Screen.width*0.9f-star1X<animSpeed*c) {
+					star1X = Screen.width*0.9f;
 				}
 			}
 			
-			if(b1>0f){
-				b1-=animSpeed;
+			if(star1Y>0f){
+				star1Y-=animSpeed;
 				
-				if(b1<animSpeed) {
-					b1 = 0f;
+				if(star1Y<animSpeed) {
+					star1Y = 0f;
 				}
 			}
 			
-			if(c1>Screen.width*0.5f) {
+			if(star1Width>Screen.width*0.5f) {
 				
-				c1-=animSpeed;
+				star1Width-=animSpeed;
 				
-				if(c1-Screen.width*0.5<animSpeed) {
-					c1 = Screen.width*0.5f;
+				if(star1Width-Screen.width*0.5<animSpeed) {
+					star1Width = Screen.width*0.5f;
 				}
 			
 			}
 			
-			if (d1>Screen.height*0.1f) {
-				d1-=animSpeed;
+			if (star1Height>Screen.height*0.1f) {
+				star1Height-=animSpeed;
 				
-				if(d1-Screen.height*0.1f<animSpeed) {
-					d1 = Screen.height*0.1f;
+				if(star1Height-Screen.height*0.1f<animSpeed) {
+					star1Height = Screen.height*0.1f;
 				}
 			}
 			
 			//2
 			
-			if(a2<Screen.width*0.9f){
-				a2+=animSpeed*d;
+			if(star2X<Screen.width*0.9f){
+				star2X+=animSpeed*d;
 				
-				if(Screen.width*0.9f-a2<animSpeed*d) {
-					a2 = Screen.width*0.9f;
+				if(Screen.width*0.9f-star2X<animSpeed*d) {
+					star2X = Screen.width*0.9f;
 				}
 			}
 			
-			if(b2>0f){
-				b2-=animSpeed;
+			if(star2Y>0f){
+				star2Y-=animSpeed;
 				
-				if(b2<animSpeed) {
-					b2 = 0f;
+				if(star2Y<animSpeed) {
+					star2Y = 0f;
 				}
 			}
 			
 			
-			if(c2>Screen.width*0.5f) {
+			if(star2Width>Screen.width*0.5f) {
 				
-				c2-=animSpeed;
+				star2Width-=animSpeed;
 				
-				if(c2-Screen.width*0.5<animSpeed) {
-					c2 = Screen.width*0.5f;
+				if(star2Width-Screen.width*0.5<animSpeed) {
+					star2Width = Screen.width*0.5f;
 				}
 			}
 			
-			if (d2>Screen.height*0.1f) {
-				d2-=animSpeed;
+			if (star2Height>Screen.height*0.1f) {
+				star2Height-=animSpeed;
 				
-				if(d2-Screen.height*0.1f<animSpeed) {
-					d2 = Screen.height*0.1f;
+				if(star2Height-Screen.height*0.1f<animSpeed) {
+					star2Height = Screen.height*0.1f;
 				}
 			}
 			
 			//3
 			
-			if(a3<Screen.width*0.9f){
-				a3+=animSpeed;
-				if(Screen.width*0.9f-a3<animSpeed) {
-					a3 = Screen.width*0.9f;
+			if(star3X<Screen.width*0.9f){
+				star3X+=animSpeed;
+				if(Screen.width*0.9f-star3X<animSpeed) {
+					star3X = Screen.width*0.9f;
 				}
 			}
 			
-			if(b3>0f){
-				b3-=animSpeed;
-				if(b3<animSpeed) {
-					b3 = 0f;
+			if(star3Y>0f){
+				star3Y-=animSpeed;
+				if(star3Y<animSpeed) {
+					star3Y = 0f;
 				}
 			}
 			
-			if(c3>Screen.width*0.5f) {
+			if(star3Width>Screen.width*0.5f) {
 				
-				c3-=animSpeed;
+				star3Width-=animSpeed;
 				
-				if(c3-Screen.width*0.5<animSpeed) {
-					c3 = Screen.width*0.5f;
+				if(star3Width-Screen.width*0.5<animSpeed) {
+					star3Width = Screen.width*0.5f;
 				}
 			}
 			
-			if (d3>Screen.height*0.1f) {
-				d3-=animSpeed;
+			if (star3Height>Screen.height*0.1f) {
+				star3Height-=animSpeed;
 				
-				if(d3-Screen.height*0.1f<animSpeed) {
-					d3 = Screen.height*0.1f;
+				if(star3Height-Screen.height*0.1f<animSpeed) {
+					star3Height = Screen.height*0.1f;
 				}
 			}
 			
@@ -371,7 +371,7 @@ public class tapScreen : MonoBehaviour {
 		
 		// The three x values differ while the stars rest (0.45, 0.575, 0.7 of the width). So this
 		// branch only runs after the tap, once all three sit at 0.9.
-		if(a1==a2 && a1==a3) {
+		if(star1X==star2X && star1X==star3X) {
 			
 			// The text is reset each frame so the dots below are rebuilt rather than piling up.
 			loading = gui_menu.loading;
@@ -556,32 +556,32 @@ public class tapScreen : MonoBehaviour {
 			if(CollisionDetector.stars == 1)
 			{
 								
-				GUI.Label(new Rect(a1, b1, c1, d1), stars);
+				GUI.Label(new Rect(star1X, star1Y, star1Width, star1Height), stars);
 				
 				
 			}
 			
 			else if(CollisionDetector.stars == 2)
 			{
-				GUI.Label(new Rect(a1, b1, c1, d1), stars);
+				GUI.Label(new Rect(star1X, star1Y, star1Width, star1Height), stars);
 				
 				// Later stars appear only after the earlier star's animation has set their start
 				// flag.
 				if(start2) {
-					GUI.Label(new Rect(a2, b2, c2, d2), stars);
+					GUI.Label(new Rect(star2X, star2Y, star2Width, star2Height), stars);
 				}
 			}
 			
 			else if(CollisionDetector.stars == 3)
 			{
-				GUI.Label(new Rect(a1, b1, c1, d1), stars);
+				GUI.Label(new Rect(star1X, star1Y, star1Width, star1Height), stars);
 				
 				if(start2) {
-					GUI.Label(new Rect(a2, b2, c2, d2), stars);
+					GUI.Label(new Rect(star2X, star2Y, star2Width, star2Height), stars);
 				}
 				
 				if(start3) {
-					GUI.Label(new Rect(a3, b3, c3, d3), stars);
+					GUI.Label(new Rect(star3X, star3Y, star3Width, star3Height), stars);
 				}
 				
 				
